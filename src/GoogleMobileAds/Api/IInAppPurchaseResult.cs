@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// FinishPurchase completes the purchase named by ProductId.
+    /// </summary>
+    public interface IInAppPurchaseResult
+    {
+        void FinishPurchase();
+        string ProductId { get; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// Callbacks a platform client raises at each stage of an ad's life.
+    /// </summary>
+    internal interface IAdListener
+    {
+        void FireAdLoaded();
+        void FireAdFailedToLoad(string message);
+        void FireAdOpened();
+        void FireAdClosing();
+        void FireAdClosed();
+        void FireAdLeftApplication();
+    }
+}
