@@ -104,9 +104,9 @@ namespace UnityEngine
             {
                 if (b.awoken && !b.started && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start"); }
             }
-            Each("FixedUpdate");
+            Each(all, "FixedUpdate");
             Physics();
-            Each("Update");
+            Each(all, "Update");
             foreach (Timer t in timers.ToArray())
             {
                 if (!t.owner || (t.routine != null && !t.owner.gameObject.activeInHierarchy)) timers.Remove(t);
@@ -116,7 +116,7 @@ namespace UnityEngine
                     if (t.routine == null) Call(t.owner, t.method); else Resume(t.owner, t.routine);
                 }
             }
-            Each("LateUpdate");
+            Each(all, "LateUpdate");
             foreach (GameObject g in doomed.Keys.ToArray())
             {
                 if (Time.now >= doomed[g] - 1e-4) { doomed.Remove(g); Remove(g); }
@@ -169,9 +169,10 @@ namespace UnityEngine
             return objects.SelectMany(g => g.components.OfType<Collider2D>()).ToList();
         }
 
-        static void Each(string message)
+        /// <summary>Behaviours added during the frame are not started yet, so one list serves the whole frame.</summary>
+        static void Each(List<MonoBehaviour> all, string message)
         {
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in all)
             {
                 if (b.started && b.gameObject.activeInHierarchy) Call(b, message);
             }
