@@ -55,9 +55,9 @@ public class Controllers : MonoBehaviour
             transform.position = new Vector3(0f, gameObject.transform.position.y, 0f);
         }
 
-        if(Input.GetKeyDown(KeyCode.Escape))
+        if(Input.GetKeyUp(KeyCode.Escape))
         {
-            Application.Quit();
+            Application.LoadLevel("LevelSelect");
         }
 
         if (Moving)

@@ -185,6 +185,12 @@ public class GameManager : MonoBehaviour
         this.inter.LoadAd(request);
     }
 
+    void OnDestroy()
+    {
+        // Releases this level's interstitial when the scene unloads, before the next one makes its own.
+        this.inter.Destroy();
+    }
+
     /// <summary>
     /// Fades go and its child sprites from transparent to opaque over time seconds after delay;
     /// rate 1/time means time 2 raises alpha by 0.5 per second.

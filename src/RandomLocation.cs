@@ -77,7 +77,7 @@ public class RandomLocation : MonoBehaviour {
                 {
                     // Health 1 keeps the scene layout. Otherwise FirstRoll and SecondRoll must be
                     // valid indexes into both lists.
-                    Element[0].transform.position = Location[SecondRoll].transform.position;
+                    Element[FirstRoll].transform.position = Location[SecondRoll].transform.position;
                     Element[SecondRoll].transform.position = Location[FirstRoll].transform.position;
                 }
                 break;

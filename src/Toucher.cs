@@ -34,8 +34,8 @@ public class Toucher : MonoBehaviour
             foreach (Touch touch in Input.touches)
             {
                 Ray ray = cameraUI.ScreenPointToRay(touch.position);
-                 hit = Physics2D.Raycast(ray.origin, ray.direction);
-                if (Physics2D.Raycast(ray.origin, ray.direction, Mathf.Infinity, touchInputMask))
+                 hit = Physics2D.Raycast(ray.origin, ray.direction, Mathf.Infinity, touchInputMask);
+                if (hit)
                 {
                     GameObject recipient = hit.transform.gameObject;
                     touchList.Add(recipient);

@@ -23,17 +23,11 @@ public class _Leaderboard : MonoBehaviour {
 	
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	
-		// Sign-in is delayed 0.1 s; image1 shows on success, image2 on failure.
+		// Sign-in is delayed 0.1 s; image1 shows and the game start is reported on success, image2 shows on
+		// failure.
 		Invoke("Autentifikasi",0.1f);
 		//audio klik
 		klikAudio = GameObject.Find("ButtonSFX");
-	
-		//report count
-		Social.ReportProgress(GPGSIds.achievement_game_start, 100.00f, (bool success) =>
-	    {
-		   
-	    });
-
 	}
 	
 	void Autentifikasi(){
@@ -41,6 +35,11 @@ public class _Leaderboard : MonoBehaviour {
 		                               {
 			if(success){
                 image1.SetActive(true);
+				//report count
+				Social.ReportProgress(GPGSIds.achievement_game_start, 100.00f, (bool success) =>
+			    {
+				   
+			    });
 
 			}
 			else{

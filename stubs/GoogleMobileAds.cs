@@ -56,5 +56,7 @@ namespace GoogleMobileAds.Api
             if (loaded) MonoBehaviour.print("interstitial " + adUnitId + " shown");
             loaded = false;
         }
+
+        public void Destroy() { loaded = false; }
     }
 }

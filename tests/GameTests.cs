@@ -193,11 +193,10 @@ public class GameTests
         Assert.Equal("Lv2", Application.loadedLevelName);
 
         Host.Frame();
-        Host.Press(KeyCode.Escape, false);
-        Assert.Equal("LevelSelect", Application.loadedLevelName);
-        Load("Lv2");
         Host.Press(KeyCode.Escape, true);
-        Assert.True(Host.Quitting);
+        Host.Press(KeyCode.Escape, false);
+        Assert.False(Host.Quitting);
+        Assert.Equal("LevelSelect", Application.loadedLevelName);
     }
 
     [Fact]
@@ -291,9 +290,11 @@ public class GameTests
     [Fact]
     public void J12_PlayGamesSignsInReportsAndShowsTheBoards()
     {
+        GooglePlayGames.PlayGamesPlatform.Activate().SignOut();
         Load("MainMenu");
         Host.Run(0.2f);
         Assert.NotNull(Find("image1"));
+        Assert.Equal(1, Printed("play games: achievement ACHIEVEMENT_GAME_START_ID 100"));
         Assert.Null(Find("image2"));
         Load("Lv5");
         GameManager.instance.Fail();
@@ -304,7 +305,6 @@ public class GameTests
         GameManager.instance.Win();
         Assert.Equal(1, Printed("play games: achievement YOUR_ACHIEVEMENT_WIN_ID 100"));
         Load("MainMenu");
-        Assert.Equal(1, Printed("play games: achievement ACHIEVEMENT_GAME_START_ID 100"));
         Host.Run(0.2f);
         Program.Tap("Achievement");
         Program.Tap("Leaderboard");
@@ -343,7 +343,7 @@ public class GameTests
         Assert.Equal(6f, At("Element1").x);
         GameManager.instance.Health = 2;
         deal.SetPos();
-        Assert.Equal(At("Pos3").x, At("Element1").x);
+        Assert.Equal(At("Pos3").x, At("Element2").x);
         Assert.Equal(At("Pos2").x, At("Element3").x);
     }
 

@@ -155,6 +155,7 @@ namespace UnityEngine
         {
             g.transform.parent = null;
             foreach (Transform child in g.transform.children.ToArray()) Remove(child.gameObject);
+            foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => b.awoken)) Call(b, "OnDestroy");
             g.destroyed = true;
             objects.Remove(g);
         }
