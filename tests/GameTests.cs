@@ -50,7 +50,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J1_SplashFadesPlaysAndLoadsTheMainMenu()
+    public void SplashFadesPlaysAndLoadsTheMainMenu()
     {
         Load("Cover");
         Host.Run(0.3f);
@@ -68,7 +68,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J2_ButtonGrowsAndClicksOnPressAndSendsItsActionOnRelease()
+    public void ButtonGrowsAndClicksOnPressAndSendsItsActionOnRelease()
     {
         Load("MainMenu");
         Vector2 play = Program.ScreenPoint("Play").Value;
@@ -80,7 +80,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J3_MainMenuFadesInAndQuitSignsOutAndQuits()
+    public void MainMenuFadesInAndQuitSignsOutAndQuits()
     {
         Load("MainMenu");
         Host.Run(1.1f);
@@ -93,7 +93,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J4_LevelSelectShowsProgressSlidesPanelsAndOpensALevel()
+    public void LevelSelectShowsProgressSlidesPanelsAndOpensALevel()
     {
         PlayerPrefs.SetInt("Lv2", 1);
         Load("LevelSelect");
@@ -118,7 +118,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J5_LoadingSpinsFadesAndLoadsTheChosenLevelAtSevenSeconds()
+    public void LoadingSpinsFadesAndLoadsTheChosenLevelAtSevenSeconds()
     {
         LoadingManager.Level = "Lv3";
         Load("Loading");
@@ -135,7 +135,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J6_TwoElementHitsWinTheLevel()
+    public void TwoElementHitsWinTheLevel()
     {
         Load("Lv1");
         Host.Run(0.1f);
@@ -157,7 +157,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J7_AnObstacleOrTimeUpFailsTheLevel()
+    public void AnObstacleOrTimeUpFailsTheLevel()
     {
         Load("Lv1");
         Host.Run(2.5f);
@@ -176,7 +176,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J8_WinAndFailButtonsLoadTheirScenesAndTheBackKeyLeaves()
+    public void WinAndFailButtonsLoadTheirScenesAndTheBackKeyLeaves()
     {
         foreach ((string button, string scene) in new[] { ("Restart", "Lv1"), ("LevelSelect", "LevelSelect"), ("MainMenu", "MainMenu") })
         {
@@ -200,7 +200,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_EachObstacleDoesWhatItsScriptSays()
+    public void EachObstacleDoesWhatItsScriptSays()
     {
         Load("Lv1");
         float x = At("MovingObstacle").x;
@@ -258,7 +258,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_CameraEasesAfterTheBallWithinItsBounds()
+    public void CameraEasesAfterTheBallWithinItsBounds()
     {
         Load("Lv1");
         Program.Tap(null);
@@ -271,7 +271,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J11_BannerShowsAndStaysAcrossScenesInterstitialShowsOncePerLoad()
+    public void BannerShowsAndStaysAcrossScenesInterstitialShowsOncePerLoad()
     {
         Load("Cover");
         Host.Run(0.2f);
@@ -288,7 +288,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J12_PlayGamesSignsInReportsAndShowsTheBoards()
+    public void PlayGamesSignsInReportsAndShowsTheBoards()
     {
         GooglePlayGames.PlayGamesPlatform.Activate().SignOut();
         Load("MainMenu");
