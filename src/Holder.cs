@@ -25,10 +25,10 @@ public enum Effect
     Listrik,
     Air
 }
+/// <summary>
+/// Selects which branch RandomLocation.SetPos runs.
+/// </summary>
 public enum SetModelLevel
 {
-    /// <summary>
-    /// Selects which branch RandomLocation.SetPos runs.
-    /// </summary>
     RandomOnlyOnce,RandomTwice,NoRandom
 }

@@ -1,13 +1,10 @@
 namespace GooglePlayGames.BasicApi
 {
 	/// <summary>
-	/// Represents data to being loaded.
+	/// Chooses whether a load may use cached data or must go to the network.
 	/// </summary>
 	public enum DataSource
 	{
-		/// <summary>
-		/// Chooses whether a load may use cached data or must go to the network.
-		/// </summary>
 		ReadCacheOrNetwork,
 		ReadNetworkOnly
 	}
