@@ -36,7 +36,7 @@ public class _Leaderboard : MonoBehaviour {
 			if(success){
                 image1.SetActive(true);
 				//report count
-				Social.ReportProgress(GPGSIds.achievement_game_start, 100.00f, (bool success) =>
+				Social.ReportProgress(GPGSIds.achievement_game_start, 100.00f, (bool reported) =>
 			    {
 				   
 			    });
